@@ -1,0 +1,40 @@
+namespace torneTec.MDLDProjectManagerInternalLib
+{
+  public enum MdldItemType
+  {
+    miInvalid = -1,
+    miComponentRoot = 0,
+    miFolder,
+    miForm,
+    miStructureFile,
+    miParameterSet,
+    miInstrument,
+    miPlotter,
+    miPlotManager,
+    miRttcoCompensation,
+    miLayoutVisualization,
+    miTestbench,
+    miBitstreamAnalysis,
+    miResults,
+    miModelParameterization,
+    miModelParameters,
+    miParameterSetSubFile,
+    miPhotoPackage,
+    miManeuver,
+    miComponentXML,
+    miModel,
+    miRoadNetwork,
+    miTrafficController,
+    miScript,
+    miPlotterPlotManager,
+    miLayoutVisualizationData,
+    miTestbenchData,
+    miBitstreamAnalysisData,
+    miResultsData,
+    miMdlGenericFile,
+    miSdfFile,
+    miSdfArchiveFile,
+    miParameterSubSet,
+    miCount
+  }
+}
