@@ -325,10 +325,10 @@ namespace torneTec.MDLDProjectManagerUtils
 
       for (int i = 0; internalItemType == MdldItemType.miInvalid && i < (int)MdldItemType.miCount; ++i)
       {
-        int itemFlags2 = (int) itemFlags & unchecked((int)0xFFFF0000);
-        int itemFlags1 = (int) this.projectItemCfgs[i].NavigatorItemFlags & unchecked((int)0xFFFF0000);
+        int maskedItemFlags = (int) itemFlags & unchecked((int)0xFFFF0000);
+        int maskedCfgFlags = this.projectItemCfgs[i].NavigatorItemFlags & unchecked((int)0xFFFF0000);
 
-        if (this.projectItemCfgs[i].NavigatorItemType == itemType && (itemFlags1 & itemFlags2) == itemFlags1)
+        if (this.projectItemCfgs[i].NavigatorItemType == itemType && (maskedCfgFlags & maskedItemFlags) == maskedCfgFlags)
         {
           internalItemType = this.projectItemCfgs[i].InternalItemType;
         }
