@@ -246,11 +246,8 @@ namespace torneTec.MDLDProjectManagerUtils
     protected MdldItemType GetInternalTypeFromFileExtension(string fileName)
     {
       int i = 0;
-      string itemFileExtension = "";
+      string itemFileExtension = Path.GetExtension(fileName).TrimStart('.');
       MdldItemType internalItemType = MdldItemType.miInvalid;
-
-      itemFileExtension = Path.GetExtension(fileName).TrimStart('.');
-
 
       while (internalItemType == MdldItemType.miInvalid && i < (int)MdldItemType.miCount)
       {
@@ -301,15 +298,13 @@ namespace torneTec.MDLDProjectManagerUtils
     {
       char[] charSeps = new char[] { ';' };
       int i = 0;
-      string targetComponents = "";
+      string targetComponent = folderTargets.Split(charSeps)[0];
       MdldItemType internalItemType = MdldItemType.miInvalid;
-
-      targetComponents = folderTargets.Split(charSeps)[0];
 
       while (internalItemType == MdldItemType.miInvalid && i < (int)MdldItemType.miCount)
       {
         if (this.projectItemCfgs[i].NavigatorItemType == ItemType.idtFolder &&
-          this.projectItemCfgs[i].TargetComponent == targetComponents)
+          this.projectItemCfgs[i].TargetComponent == targetComponent)
         {
           internalItemType = this.projectItemCfgs[i].InternalItemType;
         }
